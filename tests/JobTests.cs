@@ -139,8 +139,8 @@ public class JobTests {
 		}
 	}
 
-	static Fighter NewFighter(out GameObject target) {
-		target = new GameObject("Target");
+	static Fighter NewFighter() {
+		GameObject target = new GameObject("Target");
 		target.transform.position = new Vector3(0, 3, 5);
 		GameObject go = new GameObject("Fighter");
 		go.transform.forward = new Vector3(1, 0, 0);
@@ -153,8 +153,7 @@ public class JobTests {
 
 	[Fact]
 	public void CharacterUpdatesItsStateAndLooksAtItsTarget() {
-		GameObject target;
-		Fighter fighter = NewFighter(out target);
+		Fighter fighter = NewFighter();
 		Animator animator = fighter.GetComponent<Animator>();
 		Run(1);
 		animator.Play("Base Layer.Locomotion");
@@ -169,8 +168,7 @@ public class JobTests {
 
 	[Fact]
 	public void CharacterActionsGetTheOtherStateAndMotionEasesWithTheTarget() {
-		GameObject target;
-		Fighter fighter = NewFighter(out target);
+		Fighter fighter = NewFighter();
 		Animator animator = fighter.GetComponent<Animator>();
 		Run(1);
 		Assert.Equal(0.04f, animator.GetFloat("MotionType"), 3);
@@ -178,7 +176,7 @@ public class JobTests {
 		Run(1);
 		Assert.True(fighter.leftFor.IsName("Combat.Punch"));
 		Assert.True(fighter.enteredFrom.IsName("Base Layer.Idle"));
-		Object.Destroy(target);
+		Object.Destroy(fighter.target);
 		Run(1);
 		float withTarget = animator.GetFloat("MotionType");
 		Run(1);
