@@ -41,8 +41,13 @@ public class EnemyCounter : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
 		FPSPlayerComponent = playerObj.GetComponent<FPSPlayer>();
-		if(FPSPlayerComponent.hitPoints < 25){
+		if(FPSPlayerComponent.hitPoints < 25 && !offerHealth){
 			offerHealth = true;
+			// Deaths rises once as the offer opens.
+			numberOfDeaths = PlayerPrefs.GetInt("Deaths");
+			numberOfDeaths = numberOfDeaths + 1;
+			PlayerPrefs.SetInt("Deaths", numberOfDeaths);
+			PlayerPrefs.Save();
 		}
 		
 		// At 0 hit points both checks pass, and the reload wins over the offer.
@@ -67,10 +72,6 @@ public class EnemyCounter : MonoBehaviour {
 		GUI.Label(new Rect(Screen.width/2, Screen.height/25, 50, 50), aString, GameStyle);
 		
 		if(offerHealth){
-			numberOfDeaths = PlayerPrefs.GetInt("Deaths");
-			numberOfDeaths = numberOfDeaths + 1;
-			PlayerPrefs.SetInt("Deaths", numberOfDeaths);
-			PlayerPrefs.Save();
 			GUI.Label(new Rect(Screen.width*0.25f, Screen.height*0.2f, Screen.width*0.5f, Screen.height*0.11f), "You are About to Die", GameStyle);
 			GUI.Label(new Rect(Screen.width*0.25f, (Screen.height*0.35f), Screen.width*0.5f, Screen.height*0.11f), "Want to be Saved by viewing an Ad?", GameStyle);
 			if(GUI.Button(new Rect(Screen.width*0.3f, Screen.height*0.65f, Screen.width*0.1f, Screen.height*0.11f), "Yes! Save Me!", GameStyle)){

@@ -313,6 +313,7 @@ public class JobTests {
 		Run(1);
 		Assert.Contains("You are About to Die", GUI.texts);
 		Assert.Contains("Want to be Saved by viewing an Ad?", GUI.texts);
+		Run(2);
 		Assert.Equal(1, PlayerPrefs.GetInt("Deaths"));
 		Click("Yes! Save Me!");
 		Assert.Equal(100, player.hitPoints);
