@@ -25,7 +25,7 @@ public class AgentSpawner : MonoBehaviour {
 			if(Time.time - timeAtLastSpawn > spawnInterval) {
 				// Both bounds are ints, so the int overload is used and the upper bound is
 				// excluded, giving an index from 0 to Count-1.
-				Transform spawnPoint = spawnPoints[(int)Random.Range(0, spawnPoints.Count)];
+				Transform spawnPoint = spawnPoints[Random.Range(0, spawnPoints.Count)];
 				// A destroyed spawn point skips this round without resetting the timer, so another
 				// point is tried a second later.
 				if(spawnPoint) {
