@@ -23,9 +23,7 @@ public class EnemyCounter : MonoBehaviour {
 		// Killed holds the level's starting enemy total, and NextLevel is the following build
 		// index, so index 3 stores 4.
 		PlayerPrefs.SetInt("Killed", enemiesInLevel);
-		int nextLevelInt = Application.loadedLevel;
-		nextLevelInt ++;
-		PlayerPrefs.SetInt("NextLevel", nextLevelInt);
+		PlayerPrefs.SetInt("NextLevel", Application.loadedLevel + 1);
 		PlayerPrefs.Save();
 		
 		
@@ -68,8 +66,7 @@ public class EnemyCounter : MonoBehaviour {
 			Application.LoadLevel("Score");	
 		}
 		enemyCount = GameObject.FindGameObjectsWithTag("Enemy").Length;
-		string aString = ("Enemies x " + enemyCount);
-		GUI.Label(new Rect(Screen.width/2, Screen.height/25, 50, 50), aString, GameStyle);
+		GUI.Label(new Rect(Screen.width/2, Screen.height/25, 50, 50), "Enemies x " + enemyCount, GameStyle);
 		
 		if(offerHealth){
 			GUI.Label(new Rect(Screen.width*0.25f, Screen.height*0.2f, Screen.width*0.5f, Screen.height*0.11f), "You are About to Die", GameStyle);
@@ -125,8 +122,7 @@ public class EnemyCounter : MonoBehaviour {
 	/// Reloading the current build index restarts the level with its enemies.
 	/// </summary>
 	void KillPlayer(){
-		int currentLevel = Application.loadedLevel;
-		Application.LoadLevel(currentLevel);
+		Application.LoadLevel(Application.loadedLevel);
 	}
 	
 }

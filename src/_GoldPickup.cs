@@ -11,8 +11,7 @@ public class _GoldPickup : MonoBehaviour {
 			// until the sound ends.
 			collected = true;
 			audio.PlayOneShot(GoldSound);
-			int Gold = PlayerPrefs.GetInt("Currency");
-			PlayerPrefs.SetInt("Currency", Gold+GoldValue);
+			PlayerPrefs.SetInt("Currency", PlayerPrefs.GetInt("Currency")+GoldValue);
 			renderer.enabled = false;	
 			Destroy(gameObject, GoldSound.length);			
 		}
