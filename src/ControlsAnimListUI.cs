@@ -42,7 +42,7 @@ public class ControlsAnimListUI : MonoBehaviour {
 	};
 
 	/// <summary>
-	/// A clip's position in its list is its parameter value plus one below 1. For example, the
+	/// A clip's parameter value is its position in its list, counted from 1. For example, the
 	/// third entry sets its parameter to 3, so reordering an array changes which button plays which
 	/// clip.
 	/// </summary>
