@@ -9,10 +9,10 @@ using Xunit;
 
 // Each test builds a small scene of the game's scripts, public fields set as the inspector would, and
 // runs it on the stand-in's frame loop.
-public class JobTests {
+public class ScriptTests {
 	readonly StringWriter console = new StringWriter();
 
-	public JobTests() {
+	public ScriptTests() {
 		Host.Clear();
 		PlayerPrefs.DeleteAll();
 		Ads.ready.Clear();
